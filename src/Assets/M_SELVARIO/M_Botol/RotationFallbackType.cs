@@ -1,0 +1,6 @@
+public enum RotationFallbackType
+{
+    RotationQuaternion = 0,
+    OrientationAndAcceleration = 1,
+    MagneticField = 2
+}
