@@ -123,7 +123,7 @@ public class MainController : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            BtnExit_Click(); ;
+            BtnExit_Click();
         }
     }
 
