@@ -27,9 +27,7 @@ public class AdMobeController : MonoBehaviour
     {
 
 
-        string adUnitId = idBaner;
-
-        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(idBaner, AdSize.SmartBanner, AdPosition.Top);
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
@@ -43,10 +41,7 @@ public class AdMobeController : MonoBehaviour
     }
     void InitInterstitial()
     {
-        string adUnitId = idInterstitial;
-
-
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(idInterstitial);
         // Register for ad events.
         interstitial.AdLoaded += HandleInterstitialAdLoaded;
         // Load an interstitial ad.
