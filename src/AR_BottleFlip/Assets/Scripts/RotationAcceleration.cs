@@ -10,7 +10,7 @@ public class RotationAcceleration : MonoBehaviour
     public float hRotation,vRotation;
     public bool tremor;
     public float tm = 0.5f;
-    Vector2 tmp;
+    Vector2 velocity;
     Vector2 cur;
 
     void Start()
@@ -28,7 +28,7 @@ public class RotationAcceleration : MonoBehaviour
         {
             x += UnityEngine.Random.Range(-0.07f,0.07f) ;
         }
-        cur = Vector2.SmoothDamp(cur, new Vector2(x, -Input.acceleration.z), ref tmp, tm);
+        cur = Vector2.SmoothDamp(cur, new Vector2(x, -Input.acceleration.z), ref velocity, tm);
 
         vRotation += xr * cameraMovementSpeed;
         transform.rotation = Quaternion.Euler(Mathf.Lerp(0f, 90f, Mathf.Abs(cur.y)) * Mathf.Sign(cur.y), vRotation, Mathf.Lerp(0f, 90f, Mathf.Abs(cur.x)) * Mathf.Sign(cur.x)*(-1));
